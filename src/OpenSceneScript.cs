@@ -51,7 +51,8 @@ public class OpenSceneScript : MonoBehaviour
         {
             var level = LevelManager.LoadLevelBinary(defaultLevelNumber, defaultWorldNumber);
             GameplayState.GPS.Level = level;
-            GameState.GS.WorldNumber = level.levelNumber;
+            GameState.GS.WorldNumber = defaultWorldNumber;
+            GameState.GS.LevelNumber = level.levelNumber;
         }
 
         // Raised even when the level was already set, so DisplayLevelTitle always runs at start.

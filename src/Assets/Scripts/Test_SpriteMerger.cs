@@ -106,7 +106,7 @@ namespace Assets.Scripts
             {
                 for (int x = 0; x < spriteToUse.texture.width; x++)
                 {
-                    Color color = shouldFlip ? spriteToUse.texture.GetPixel(x, spriteToUse.texture.height - y) : spriteToUse.texture.GetPixel(x, y);
+                    Color color = shouldFlip ? spriteToUse.texture.GetPixel(x, spriteToUse.texture.height - 1 - y) : spriteToUse.texture.GetPixel(x, y);
                     // Fully transparent white pixels are skipped, so an overlapping neighbour's
                     // transparent corners don't erase triangles already drawn.
                     if (color != alpha){

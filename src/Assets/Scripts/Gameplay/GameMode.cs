@@ -1,0 +1,4 @@
+namespace Assets.Scripts.Gameplay
+{
+    public enum GameMode { Normal, LevelEditor }
+}

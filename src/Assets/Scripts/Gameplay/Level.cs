@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Gameplay
+{
+    public class Level
+    {
+        public int levelNumber;
+    }
+}

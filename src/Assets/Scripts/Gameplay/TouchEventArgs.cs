@@ -1,0 +1,8 @@
+using System;
+
+namespace Assets.Scripts.Gameplay
+{
+    public class TouchEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Gameplay
+{
+    public class Triangle
+    {
+        public enum TRIANGLETYPES { Normal, Mirror }
+    }
+}

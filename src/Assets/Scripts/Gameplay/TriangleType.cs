@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Gameplay
+{
+    public class TriangleType : MonoBehaviour
+    {
+        public Triangle.TRIANGLETYPES type;
+    }
+}
