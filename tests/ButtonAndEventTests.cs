@@ -9,15 +9,11 @@ public class ButtonAndEventTests : SceneTest
 {
     readonly List<string> raised = new List<string>();
 
-    public ButtonAndEventTests()
-    {
-        GameplayScene.Build(1, 1);
-        Engine.PlayFrame();
-    }
-
     [Fact]
     public void SlideButtonSwitchesModeUnlessATriangleMoves()
     {
+        GameplayScene.Build(1, 1);
+        Engine.PlayFrame();
         GameObject button = GameObject.Find("Button_Slide");
         Animator animator = button.GetComponent<Animator>();
         SlideMode slideMode = button.GetComponent<SlideMode>();
@@ -41,6 +37,8 @@ public class ButtonAndEventTests : SceneTest
     [Fact]
     public void ViewButtonSwitchesViewUnlessAnInvalidMoveShakes()
     {
+        GameplayScene.Build(1, 1);
+        Engine.PlayFrame();
         GameObject button = GameObject.Find("Button_3D");
         Animator animator = button.GetComponent<Animator>();
         SwitchTo3DScript switchView = button.GetComponent<SwitchTo3DScript>();
@@ -66,6 +64,8 @@ public class ButtonAndEventTests : SceneTest
     [Fact]
     public void AnimationEventsRaiseTheirEventsAndLoadTheNextScene()
     {
+        GameplayScene.Build(1, 1);
+        Engine.PlayFrame();
         StatelessAnimationTrigger trigger = GameObject.Find("AnimationTrigger").GetComponent<StatelessAnimationTrigger>();
         EventManager.WinScreenLoadedAction onWin = () => raised.Add("WinScreenLoaded");
         EventManager.CameraShake onShake = () => raised.Add("CameraShake");
@@ -124,7 +124,6 @@ public class ButtonAndEventTests : SceneTest
     [Fact]
     public void PayloadEventsRaisedWrongAreRefusedOrLogged()
     {
-        Engine.Clear();
         EventManager.RaiseEvent(EventManager.Events.LevelLoaded);
         EventManager.RaiseEvent(EventManager.Events.TriangleSpeedUpdated);
         EventManager.LevelLoadedAction onLevel = l => { };

@@ -29,7 +29,7 @@ namespace UnityEngine
         static List<MonoBehaviour> ActiveBehaviours()
         {
             List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-            foreach (GameObject go in GameObject.scene.ToArray())
+            foreach (GameObject go in GameObject.scene)
                 if (go.activeInHierarchy)
                     foreach (Component component in go.components)
                         if (component is MonoBehaviour behaviour)
