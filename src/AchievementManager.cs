@@ -229,13 +229,13 @@ public class AchievementManager : MonoBehaviour
     public void ShowLeaderboard()
     {
         Debug.Log("Show LeaderBoard Clicked");
-        ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderboardID);
+        PlayGamesPlatform.Instance.ShowLeaderboardUI(leaderboardID);
     }
 
     public void ShowAchievements()
     {
         Debug.Log("Show Achievements clicked");
-        ((PlayGamesPlatform)Social.Active).ShowAchievementsUI();
+        PlayGamesPlatform.Instance.ShowAchievementsUI();
     }
 
     public void SetDeferReportAchievement(){

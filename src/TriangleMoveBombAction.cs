@@ -7,10 +7,14 @@ using UnityEngine;
 public class TriangleMoveBombAction : TriangleActionBase
 {
     Sprite _previousSprite;
+    string _previousTag;
+    int _previousLayer;
 
     public TriangleMoveBombAction(GameObject triangle) : base(triangle)
     {
         _previousSprite = triangle.GetComponent<SpriteRenderer>().sprite;
+        _previousTag = triangle.tag;
+        _previousLayer = triangle.layer;
     }
 
     public override void UndoAction()
@@ -22,8 +26,8 @@ public class TriangleMoveBombAction : TriangleActionBase
         if (mbScript.MovesRemaining == 0)
         {
             // we must reset the tag and layer here, since we are changing all that from regular triangle to move bomb
-            triangle.tag = Constants.TAG_NORMAL_TRIANGLE;
-            triangle.layer = LayerMask.NameToLayer(Constants.TRIANGLE_LAYER);
+            triangle.tag = _previousTag;
+            triangle.layer = _previousLayer;
 
             triangle.GetComponent<SpriteRenderer>().sprite = _previousSprite; // restore the previous sprite
 

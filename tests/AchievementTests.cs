@@ -74,4 +74,20 @@ public class AchievementTests : SceneTest
         Assert.Single(log.Split('\n'), line => line.StartsWith("Achievements screen"));
         Assert.Single(log.Split('\n'), line => line.StartsWith("Leaderboard screen LEADERBOARD_ID: 7"));
     }
+
+    [Fact]
+    public void ButtonsShowNoScreenAfterAnOfflineStart()
+    {
+        Application.internetReachability = NetworkReachability.NotReachable;
+        GameplayScene.Build(1, 1);
+        Engine.PlayFrame();
+
+        string log = Log(() =>
+        {
+            EventManager.RaiseEvent(EventManager.Events.AchievementButtonClicked);
+            EventManager.RaiseEvent(EventManager.Events.LeaderboardButtonClicked);
+        });
+
+        Assert.Equal("Show Achievements clicked\nShow LeaderBoard Clicked\n", log.Replace("\r", ""));
+    }
 }

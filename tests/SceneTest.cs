@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using Assets.Scripts.Gameplay;
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using Xunit;
@@ -20,6 +22,7 @@ public abstract class SceneTest
         StatsManager.StatMan = null;
         AchievementManager.Achievements = null;
         Social.Active = new Local();
+        PlayGamesPlatform.InitializeInstance(new PlayGamesClientConfiguration.Builder().Build());
         PlayerPrefs.SetInt("achieve_not_reported", 0);
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;

@@ -119,6 +119,7 @@ public class UndoTests : SceneTest
     public void MoveBombGetsAMoveBackAndAtZeroItsLook()
     {
         GameObject triangle = AddTriangle("Bomb", 0, 0, null, "MoveBomb");
+        int bombLayer = triangle.layer = LayerMask.NameToLayer("MoveBomb");
         MoveBombTriangleScript bomb = triangle.AddComponent<MoveBombTriangleScript>();
         bomb.SpriteIndicatorContainer = new GameObject("Indicators");
         SpriteRenderer spriteRenderer = triangle.GetComponent<SpriteRenderer>();
@@ -134,10 +135,12 @@ public class UndoTests : SceneTest
 
         bomb.MovesRemaining = 0;
         bomb.SpriteIndicatorContainer.SetActive(false);
+        triangle.tag = Constants.TAG_NORMAL_TRIANGLE;
+        triangle.layer = LayerMask.NameToLayer(Constants.TRIANGLE_LAYER);
         move.UndoAction();
         Assert.Equal(1, bomb.MovesRemaining);
-        Assert.Equal(Constants.TAG_NORMAL_TRIANGLE, triangle.tag);
-        Assert.Equal(LayerMask.NameToLayer(Constants.TRIANGLE_LAYER), triangle.layer);
+        Assert.Equal("MoveBomb", triangle.tag);
+        Assert.Equal(bombLayer, triangle.layer);
         Assert.Same(bombSprite, spriteRenderer.sprite);
         Assert.True(bomb.SpriteIndicatorContainer.activeSelf);
     }
@@ -162,49 +165,66 @@ public class UndoTests : SceneTest
     [Fact]
     public void MirrorStickGivesTheMirrorBackThenSplitsTheGroup()
     {
-        GameObject mirror = AddTriangle("Mirror", 1, 0, null, Constants.TAG_NORMAL_TRIANGLE);
-        mirror.GetComponent<TriangleType>().type = Triangle.TRIANGLETYPES.Mirror;
-        (GameObject holder, GameObject triangle, GameObject mirrorInGroup, GameObject nested) = Group();
+        GameObject mirror = AddTriangle("Mirror", 1, 0, null, Constants.TAG_MIRROR_TRIANGLE);
+        GameObject triangle = AddTriangle("A", 2, 0);
+        GameObject mirrorInGroup = AddTriangle("M", 3, 0, null, Constants.TAG_MIRROR_TRIANGLE);
+        mirrorInGroup.GetComponent<TriangleType>().type = Triangle.TRIANGLETYPES.Mirror;
+        TriangleMirrorStickAction stick = new TriangleMirrorStickAction(triangle, mirrorInGroup, mirror);
+        mirror.tag = Constants.TAG_NORMAL_TRIANGLE;
+        GameObject holder = Stick(triangle, mirrorInGroup);
 
-        new TriangleMirrorStickAction(triangle, mirrorInGroup, mirror).UndoAction();
+        stick.UndoAction();
 
         Assert.Equal(Constants.TAG_MIRROR_TRIANGLE, mirror.tag);
         Assert.Equal(Constants.Colors.Mirror, mirror.GetComponent<SpriteRenderer>().color);
         Assert.Equal(Constants.TAG_MIRROR_TRIANGLE, mirrorInGroup.tag);
+        Assert.Equal(Constants.TAG_NORMAL_TRIANGLE, triangle.tag);
         Assert.Null(GameObject.Find(holder.name));
     }
 
     [Fact]
-    public void StickUndoMovesTheTrianglesOutOfTheirHolder()
+    public void StickUndoGivesBackWhatTheTrianglesHadBeforeTheStick()
     {
-        (GameObject holder, GameObject triangle, GameObject mirrorInGroup, GameObject nested) = Group();
+        GameObject triangle = AddTriangle("A", 2, 0);
+        int triangleLayer = triangle.layer = LayerMask.NameToLayer(Constants.TRIANGLE_LAYER);
+        GameObject nested = Holder("Nested");
+        GameObject inNested = AddTriangle("C", 4, 0, nested, Constants.TAG_ATTACHED_TRIANGLE);
+        TriangleStickAction stick = new TriangleStickAction(triangle, inNested);
+        GameObject holder = Stick(triangle, nested);
         AnimationManager animations = GameObject.Find("Script_AnimationManager").GetComponent<AnimationManager>();
         animations.AddTriangleAnimator(holder, true);
         int ends = 0;
         EventManager.TriangleStickEnd onEnd = () => ends++;
         EventManager.OnTriangleStickEnd += onEnd;
 
-        new TriangleStickAction(triangle, mirrorInGroup).UndoAction();
+        stick.UndoAction();
         EventManager.OnTriangleStickEnd -= onEnd;
 
         Transform triangles = GameObject.Find("GameplayTriangles").transform;
         Assert.Null(GameObject.Find(holder.name));
-        Assert.All(new[] { triangle, mirrorInGroup, nested }, t => Assert.Same(triangles, t.transform.parent));
+        Assert.All(new[] { triangle, nested }, t => Assert.Same(triangles, t.transform.parent));
+        Assert.Same(nested.transform, inNested.transform.parent);
         Assert.Equal(Constants.TAG_NORMAL_TRIANGLE, triangle.tag);
-        Assert.Equal(Constants.TAG_NORMAL_TRIANGLE, mirrorInGroup.tag);
+        Assert.Equal(triangleLayer, triangle.layer);
+        Assert.Equal(Constants.TAG_ATTACHED_TRIANGLE, inNested.tag);
         Assert.Single(nested.GetComponent<StickyParentScript>().triangles);
-        Assert.Equal(new[] { triangle, mirrorInGroup, nested }, animations.triangleAnimators);
+        Assert.Equal(new[] { triangle, nested }, animations.triangleAnimators);
         Assert.Equal(1, ends);
     }
 
-    static (GameObject, GameObject, GameObject, GameObject) Group()
+    // Does what a stick does: both sides go into a new holder, and a loose triangle becomes attached.
+    static GameObject Stick(GameObject first, GameObject second)
     {
         GameObject holder = Holder("Holder");
-        GameObject triangle = AddTriangle("A", 2, 0, holder, Constants.TAG_ATTACHED_TRIANGLE);
-        GameObject mirrorInGroup = AddTriangle("M", 3, 0, holder, Constants.TAG_ATTACHED_TRIANGLE);
-        mirrorInGroup.GetComponent<TriangleType>().type = Triangle.TRIANGLETYPES.Mirror;
-        GameObject nested = Holder("Nested", holder);
-        AddTriangle("C", 4, 0, nested, Constants.TAG_ATTACHED_TRIANGLE);
-        return (holder, triangle, mirrorInGroup, nested);
+        foreach (GameObject side in new[] { first, second })
+        {
+            side.transform.parent = holder.transform;
+            if (side.tag != Constants.TAG_STICKY_PARENT)
+            {
+                side.tag = Constants.TAG_ATTACHED_TRIANGLE;
+                side.layer = 0;
+            }
+        }
+        return holder;
     }
 }

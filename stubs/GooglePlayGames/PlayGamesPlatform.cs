@@ -1,4 +1,4 @@
-// Stand-in for Google Play Games: no sign-in service here, so the player signs in at once and reports are kept in memory.
+// Stand-in for Google Play Games: no sign-in service here, so the player signs in at once and reports are kept in memory; the screens show only to a signed-in player.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -19,7 +19,9 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform : ISocialPlatform
     {
-        public static PlayGamesPlatform Instance;
+        static PlayGamesPlatform instance;
+
+        public static PlayGamesPlatform Instance { get { return instance ?? (instance = new PlayGamesPlatform()); } }
 
         public readonly List<KeyValuePair<string, double>> reportedAchievements = new List<KeyValuePair<string, double>>();
         public readonly Dictionary<string, long> scores = new Dictionary<string, long>();
@@ -28,7 +30,7 @@ namespace GooglePlayGames
 
         public static void InitializeInstance(BasicApi.PlayGamesClientConfiguration configuration)
         {
-            Instance = new PlayGamesPlatform();
+            instance = new PlayGamesPlatform();
         }
 
         public static void Activate()
@@ -52,11 +54,15 @@ namespace GooglePlayGames
 
         public void ShowAchievementsUI()
         {
+            if (!localUser.authenticated)
+                return;
             Debug.Log("Achievements screen: " + string.Join(", ", reportedAchievements));
         }
 
         public void ShowLeaderboardUI(string board)
         {
+            if (!localUser.authenticated)
+                return;
             Debug.Log("Leaderboard screen " + board + ": " + scores.GetValueOrDefault(board));
         }
     }

@@ -38,8 +38,15 @@ namespace Assets.Scripts.Gameplay.TriangleScripts.Actions
 
         public override void UndoAction()
         {
-            // Splits the group containing this triangle, then announces the stick has ended.
+            // Splits the group containing this triangle, gives both triangles back the tag, layer and
+            // parent they had before the stick, then announces the stick has ended.
             BreakApartStuckTriangles(triangle);
+            triangle.tag = firstTriangleProperties.originalTag;
+            triangle.layer = firstTriangleProperties.originalLayer;
+            triangle.transform.parent = firstTriangleProperties.originalParent;
+            secondTriangle.tag = secondTriangleProperties.originalTag;
+            secondTriangle.layer = secondTriangleProperties.originalLayer;
+            secondTriangle.transform.parent = secondTriangleProperties.originalParent;
             EventManager.RaiseEvent(EventManager.Events.TriangleStickEnd);
         }
 
