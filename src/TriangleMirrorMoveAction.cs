@@ -31,9 +31,9 @@ public class TriangleMirrorMoveAction : TriangleActionBase
         triControl.SetupMirrorTriangle(triangle, true);
 
         // our triangle and other triangle go back to their starting spots, and we do not remove points from the graph beyond these
-        float translate = triControl.GetRotationAngleForMove(triangle, _triangleStartPos, _trianglePivot);
+        float angle = triControl.GetRotationAngleForMove(triangle, _triangleStartPos, _trianglePivot);
         // No completion callback is passed, so nothing runs when the move finishes.
-        triControl.MoveMirrorTriangle(triangle, _trianglePivot, _otherTri, _otherPivot, translate, null);
+        triControl.MoveMirrorTriangle(triangle, _trianglePivot, _otherTri, _otherPivot, angle, null);
 
         // we must put the triangles back on the graph, since we don't remove them
         GameplayController.GPC.AddTriangleToGraph(_triangleStartPos);
