@@ -187,17 +187,12 @@ public class AchievementManager : MonoBehaviour
 
     public void GameComplete()
     {
-        string achievementID = gameCompleteID;
-        ReportAchievement(achievementID, 100);
+        ReportAchievement(gameCompleteID, 100);
     }
 
     public void AllStarsAcquired()
     {
-        string achievementID = string.Empty;
-        
-        achievementID = string.Empty;
-
-        ReportAchievement(achievementID, 100);
+        ReportAchievement(string.Empty, 100);
     }
 
     void ReportAchievement(string achievementID, double progress)

@@ -70,7 +70,7 @@ namespace Assets.Scripts
                 {
                     minY = (int)gridCoord.y;
                 }
-                gridCoords.Add(new Vector2(gridCoord.x, gridCoord.y));
+                gridCoords.Add(gridCoord);
             }
 
             // The canvas is count times the sprite size in each direction, which is enough for
@@ -85,8 +85,7 @@ namespace Assets.Scripts
             }
 
             //create sprite with a new texture with these triangles drawn on it
-            Sprite returnSprite = Sprite.Create(newTexture, new Rect(0, 0, newTexture.width, newTexture.height), new Vector2(0, 0), 246);
-            return returnSprite;
+            return Sprite.Create(newTexture, new Rect(0, 0, newTexture.width, newTexture.height), new Vector2(0, 0), 246);
         }
 
         private void DrawTrianlgeOnSprite(int row, int column, Texture2D textureToUpdate)
@@ -100,7 +99,7 @@ namespace Assets.Scripts
             Sprite spriteToUse = triangleSprite;
             // Cells whose column plus row is odd are drawn vertically flipped, so upright and
             // inverted triangles alternate.
-            bool shouldFlip = (((column + row) % 2 == 0) ? false : true);
+            bool shouldFlip = (column + row) % 2 != 0;
 
             for (int y = 0; y < spriteToUse.texture.height; y++)
             {

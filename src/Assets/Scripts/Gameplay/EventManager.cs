@@ -214,11 +214,9 @@ namespace Assets.Scripts.Gameplay {
 			// A payload event raised without its payload throws only when someone is subscribed.
 			// With no listeners, the same wrong call passes unnoticed.
 			if ( eventName == Events.LevelLoaded && OnLevelLoaded != null ) {
-				Exception ex = new Exception( "Level loaded requires Level to be passed to RaiseEvent method call as second argument" );
-				throw ex;
+				throw new Exception( "Level loaded requires Level to be passed to RaiseEvent method call as second argument" );
 			} else if ( eventName == Events.TriangleSpeedUpdated && OnTriangleSpeedUpdated != null ) {
-				Exception ex = new Exception( "Level loaded requires Level to be passed to RaiseEvent method call as second argument" );
-				throw ex;
+				throw new Exception( "Level loaded requires Level to be passed to RaiseEvent method call as second argument" );
 			} else if ( eventName == Events.LoadLevelTitle && OnLoadLevelTitle != null ) {
 				OnLoadLevelTitle();
 			} else if ( eventName == Events.GameplayStarted && OnGameplayStarted != null ) {
